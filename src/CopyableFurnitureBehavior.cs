@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; only its presence on a furniture object matters.
+/// </summary>
+public class CopyableFurnitureBehavior : MonoBehaviour
+{
+}

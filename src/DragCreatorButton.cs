@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Touch receiver that, when touched, creates a new Draggable instance and returns it's touch receiver.
+/// </summary>
+public class DragCreatorButton : TouchReceiver
+{
+	public Draggable _createThis;
+
+	public override TouchReceiver GetReceiver ()
+	{
+		Pressed();
+
+		return (Draggable)Instantiate(_createThis);
+	}
+
+	protected virtual void Pressed ()
+	{
+
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Adds nothing to Hitable; all behavior is inherited.
+/// </summary>
+public class SingleHitable : Hitable
+{
+}
