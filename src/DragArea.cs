@@ -27,4 +27,11 @@ public class DragArea : Draggable
 
 		lastDragPosition = dragToPoint;
 	}
+
+	public override void FingerUp ()
+	{
+		base.FingerUp();
+		// The next drag starts where its finger lands.
+		hasDragged = false;
+	}
 }

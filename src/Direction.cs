@@ -1,0 +1,7 @@
+public enum Direction
+{
+	north,
+	east,
+	south,
+	west
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Equipment : SingletonMonoBehaviour<Equipment>
+{
+	public Transform pickupParticlesPrefab;
+}

@@ -1,0 +1,4 @@
+public class FurnitureCreator
+{
+	public bool[,] taken = new bool[HouseCreator.roomSize, HouseCreator.roomSize];
+}

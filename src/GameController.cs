@@ -1,0 +1,5 @@
+public class GameController : SingletonMonoBehaviour<GameController>
+{
+	public PlayerLife playerLife;
+	public CameraShaker cameraShaker;
+}

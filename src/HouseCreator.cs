@@ -1,0 +1,4 @@
+public class HouseCreator
+{
+	public static int roomSize = 10;
+}

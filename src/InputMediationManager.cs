@@ -1,0 +1,9 @@
+public class InputMediationManager : SingletonMonoBehaviour<InputMediationManager>
+{
+	public string currentMediator = "player";
+
+	public void SetCurrentMediator (string name)
+	{
+		currentMediator = name;
+	}
+}

@@ -1,0 +1,8 @@
+public static class InventoryHUD
+{
+	public enum InventoryIcon
+	{
+		None,
+		Health
+	}
+}

@@ -1,0 +1,5 @@
+public enum UseResult
+{
+	CantUse,
+	UsedUp
+}
