@@ -49,6 +49,7 @@ public class GameSceneJobs () : Scene("game")
 	[Fact]
 	public void SpritesCrossOver ()
 	{
+		// The day sign's alpha plus ten times the night sign's.
 		float[] alphas = Each(240, () => Named("SignDay").GetComponent<SpriteRenderer>().color.a + Named("SignNight").GetComponent<SpriteRenderer>().color.a * 10);
 		Assert.Equal(new[] { 10, 5.5f, 1, 10 }, new[] { 29, 59, 119, 239 }.Select(i => MathF.Round(alphas[i], 1)));
 	}
