@@ -83,12 +83,10 @@ public static class Scenes
 		menu.settings = Add<SettingsMenu>("Settings");
 		menu.settings.gameObject.SetActive(false);
 		Add<FPSCounter>("Stats").With<SetFrameRate>();
-		// A click reaches the menu only while its event system takes input.
 		foreach (var (name, action) in new (string, Action)[] { ("Start", menu.OnStart), ("Settings", menu.OnSettings), ("Quit", menu.OnQuit), ("Twitter", menu.OnTwitter) })
 			buttons[name] = () => { if (events.enabled && menu.gameObject.activeSelf) action(); };
 	}
 
-	// The player looks along z; the camera's screen maps 60 pixels to a unit around it.
 	static void Game ()
 	{
 		PlayerFighter fighter = Add<PlayerFighter>("Player");

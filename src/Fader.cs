@@ -10,6 +10,6 @@ public class Fader : SpriteFadeToScene
 			TouchControls.instance.CancelAllTouches(true);
 		}
 		
-		base.FadeTo(levelName, true);
+		base.FadeTo(levelName, fadeInNextScene);
 	}
 }

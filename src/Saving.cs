@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using System.Runtime.Serialization;
@@ -71,6 +72,9 @@ public class Saving
 
 public sealed class VersionDeserializationBinder : SerializationBinder
 {
+	// What a save holds; any other type is refused.
+	static readonly Type[] saved = { typeof(SaveData), typeof(Dictionary<string, string>), Type.GetType("System.Collections.Generic.GenericEqualityComparer`1[System.String]"), typeof(KeyValuePair<string, string>) };
+
 	public override Type BindToType(string assemblyName, string typeName)
 	{
 		if (!string.IsNullOrEmpty(assemblyName) && !string.IsNullOrEmpty(typeName))
@@ -80,11 +84,12 @@ public sealed class VersionDeserializationBinder : SerializationBinder
 			assemblyName = System.Reflection.Assembly.GetExecutingAssembly().FullName;
 
 			//The following line of code returns the type.
-			typeToDeserialize = Type.GetType( String.Format("{0}, {1}", typeName, assemblyName));
+			typeToDeserialize = Type.GetType( String.Format("{0}, {1}", typeName, assemblyName)) ?? Type.GetType(typeName);
 			
-			return typeToDeserialize;
+			if (Array.IndexOf(saved, typeToDeserialize) >= 0)
+				return typeToDeserialize;
 		}
 
-		return null;
+		throw new SerializationException("Not a save type: " + typeName);
 	}
 }

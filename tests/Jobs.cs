@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -333,7 +335,8 @@ public class HouseJobs () : Scene(null)
 	[Fact]
 	public void SaveAndLoad ()
 	{
-		File.Delete(Application.persistentDataPath + "/data.sav");
+		string path = Application.persistentDataPath + "/data.sav";
+		File.Delete(path);
 		Saving.Clear();
 		Shown("No save file exists");
 		Saving.data.values["level"] = "2";
@@ -342,5 +345,9 @@ public class HouseJobs () : Scene(null)
 		Assert.Equal("2", Saving.data.values["level"]);
 		Saving.Clear();
 		Assert.Empty(Saving.data.values);
+		// Any other type is refused.
+		using (Stream stream = File.Create(path))
+			new BinaryFormatter().Serialize(stream, new Version(1, 2));
+		Assert.Throws<SerializationException>(Saving.Load);
 	}
 }

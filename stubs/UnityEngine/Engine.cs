@@ -68,7 +68,7 @@ namespace UnityEngine
 				m.Call("Start");
 			}
 			Send("Update");
-			// A routine goes with its owner; it resumes from the next frame on, once its seconds are over.
+			// A routine ends with its owner, and resumes on a later frame once its seconds are over.
 			foreach (Routine r in routines.ToList())
 			{
 				if (!r.owner || !r.owner.gameObject.activeInHierarchy)
