@@ -73,7 +73,7 @@ public class PlayerFighter : MonoBehaviour {
 	}
 
 	void OnWindup() {
-		SingletonMonoBehaviour<AudioHub>.instance.PlayOneShot("playerWeaponWindup", audioSource);
+		AudioHub.instance.PlayOneShot("playerWeaponWindup", audioSource);
 	}
 
 	void Hit() {
@@ -137,9 +137,9 @@ public class PlayerFighter : MonoBehaviour {
 			if (staggered) {
 				animator.SetTrigger("Stagger");
 				hitForce = 200;
-				SingletonMonoBehaviour<AudioHub>.instance.PlayOneShot("playerHitStagger", audioSource);
+				AudioHub.instance.PlayOneShot("playerHitStagger", audioSource);
 			}
-			SingletonMonoBehaviour<GameController>.instance.cameraShaker.Shake(.02f, .05f);
+			GameController.instance.cameraShaker.Shake(.02f, .05f);
 			// The push points back along the view, 100 units on a normal hit and 200 when
 			// something staggered.
 			playerMovement.outsideForce = camTrans.forward * -1 * hitForce;
@@ -167,7 +167,7 @@ public class PlayerFighter : MonoBehaviour {
 			charge ? 2 : 2.5f,
 			0
 		);
-		SingletonMonoBehaviour<AudioHub>.instance.PlayOneShot("playerWeaponSwing", audioSource);
+		AudioHub.instance.PlayOneShot("playerWeaponSwing", audioSource);
 	}
 
 	void ChargeDone() {
@@ -178,7 +178,7 @@ public class PlayerFighter : MonoBehaviour {
 
 	IEnumerator PauseNextRoutine() {
 		yield return new WaitForEndOfFrame();
-		SingletonMonoBehaviour<CameraRenderPause>.instance.Pause(.02f);
+		CameraRenderPause.instance.Pause(.02f);
 	}
 
 	public void PickUpWeapon(Weapon w) {
@@ -201,6 +201,6 @@ public class PlayerFighter : MonoBehaviour {
 		weapon.transform.localRotation = Quaternion.identity;
 		weapon.PickedUp();
 		weapon.gameObject.SetLayerOfChildren(LayerMask.NameToLayer("HandCamera"));
-		SingletonMonoBehaviour<MessageUI>.instance.ShowMessage("Found " + weapon.name);
+		MessageUI.instance.ShowMessage("Found " + weapon.name);
 	}
 }
