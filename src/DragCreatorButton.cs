@@ -11,7 +11,7 @@ public class DragCreatorButton : TouchReceiver
 	{
 		Pressed();
 
-		return (Draggable)Instantiate(_createThis);
+		return Instantiate(_createThis);
 	}
 
 	protected virtual void Pressed ()
