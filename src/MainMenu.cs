@@ -67,10 +67,9 @@ public class MainMenu : MonoBehaviour
         
         if (text)
         {
-            // The resource text is parsed as a DateTime binary value despite the variable name; a
-            // non-numeric file throws here.
-            long milliseconds = long.Parse(text.text);
-            System.DateTime date = System.DateTime.FromBinary(milliseconds);
+            // The resource text holds a DateTime binary value; a non-numeric file throws here.
+            long binaryDate = long.Parse(text.text);
+            System.DateTime date = System.DateTime.FromBinary(binaryDate);
             
             System.TimeSpan daysDifference = (System.DateTime.Now.Date - date.Date);
             int d = daysDifference.Days;
