@@ -99,14 +99,14 @@ public class PlayerFighter : MonoBehaviour {
 	}
 
 	void OnHit() {
-		float hitSpeedModifier = 1.4f;
+		float hitReachModifier = 1.4f;
 		Vector3 hitOrigin = camTrans.position + camTrans.forward * .5f;
 		bool hitSomething = false;
 		bool staggered = false;
 		bool hitAvatar = false;
 		// The cast starts half a unit ahead of the camera with radius .5 and reaches 1.4 times the
 		// weapon reach; a reach of 2 sweeps 2.8 units.
-		RaycastHit[] hits = Physics.SphereCastAll(hitOrigin, .5f, camTrans.forward, hitSpeedModifier * weapon.reach, hitMask);
+		RaycastHit[] hits = Physics.SphereCastAll(hitOrigin, .5f, camTrans.forward, hitReachModifier * weapon.reach, hitMask);
 		foreach(RaycastHit hit in hits) {
 			Hitable hitable = hit.transform.GetComponent<Hitable>();
 			if (hitable != null && hitable.enabled) {
