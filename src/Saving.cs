@@ -44,9 +44,7 @@ public class Saving
 		get
 		{
 			string fileName = "data.sav";
-			string path = string.Empty;
-
-			path = Application.persistentDataPath + "/";
+			string path = Application.persistentDataPath + "/";
 			
 			return path + fileName;
 		}
@@ -79,12 +77,10 @@ public sealed class VersionDeserializationBinder : SerializationBinder
 	{
 		if (!string.IsNullOrEmpty(assemblyName) && !string.IsNullOrEmpty(typeName))
 		{
-			Type typeToDeserialize = null;
-
 			assemblyName = System.Reflection.Assembly.GetExecutingAssembly().FullName;
 
 			//The following line of code returns the type.
-			typeToDeserialize = Type.GetType( String.Format("{0}, {1}", typeName, assemblyName)) ?? Type.GetType(typeName);
+			Type typeToDeserialize = Type.GetType( String.Format("{0}, {1}", typeName, assemblyName)) ?? Type.GetType(typeName);
 			
 			if (Array.IndexOf(saved, typeToDeserialize) >= 0)
 				return typeToDeserialize;
